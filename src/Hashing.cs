@@ -8,7 +8,7 @@ using System.Text;
 /// </summary>
 public class Hashing
 {
-    public static string Decrypt(string cipherString, bool useHashing)
+    public static string Decrypt(string cipherString, bool useHashing = true)
     {
         byte[] keyArray;
         // The input must be Base64, or a FormatException is thrown.
@@ -44,7 +44,7 @@ public class Hashing
     }
 
 
-    public static string Encrypt(string toEncrypt, bool useHashing)
+    public static string Encrypt(string toEncrypt, bool useHashing = true)
     {
         byte[] keyArray;
         byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);

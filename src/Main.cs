@@ -331,8 +331,8 @@ public class Main : MonoBehaviour {
 	#region "-Help-"
 	private void HelpManager()
 	{
-		// Each correct tutorial press moves one step; step 8 keeps play paused on the last help
-		// image until HELPFINISH is raised.
+		// Each correct tutorial press moves one step; after step 8 play stays paused on the last
+		// help image until HELPFINISH is raised.
 		helpStep++;
 		disableClick = true;
 		for (int i = 0; i < imgHelp.Length; i++) {
@@ -343,7 +343,7 @@ public class Main : MonoBehaviour {
 		helpZone2.Stay = false;
 		helpZone3.Stay = false;
 		helpZone4.Stay = false;
-		if (helpStep == 8) {
+		if (helpStep == 9) {
 			PauseGame (false);
 			imgHelp [7].gameObject.SetActive (true);
 			helpZone3.gameObject.SetActive (false);
@@ -445,8 +445,6 @@ public class Main : MonoBehaviour {
 			coin = 0;
 		}
 		LevelResultController result = levelResult.GetComponent<LevelResultController> ();
-		// Coin is handed over before the pack bonus below is added.
-		result.Coin = coin;
 		//Calculate percent
 		int percentCount = 0; 
 		switch(DANCEPACK)
@@ -482,6 +480,8 @@ public class Main : MonoBehaviour {
 			if (lstActionItem [i] != null)
 				lstActionItem [i].Hide ();
 		}
+		// The coins with the pack bonus are handed over.
+		result.Coin = coin;
 	}
 	private void CalculateScore()
 	{
@@ -666,6 +666,7 @@ public class Main : MonoBehaviour {
 	public void CancelVideo()
 	{
 		imgAddLifeVideo.gameObject.SetActive (false);
+		hasVideoOffer = false;
 		Lose ();
 	}
 	public void Menu()

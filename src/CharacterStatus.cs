@@ -1,0 +1,4 @@
+public enum CharacterStatus
+{
+	Enable, Loack
+}
