@@ -87,7 +87,7 @@ static class Game
         {
             ActionItem key = Engine.Objects.Select(go => go.GetComponent<ActionItem>()).FirstOrDefault(item =>
                 item != null && item.gameObject.activeInHierarchy && Status(item.gameObject) == 0 &&
-                item.transform.position.x <= -4.5f && item.transform.position.x > -6.5f);
+                item.transform.position.x <= -4.4f && item.transform.position.x > -6.5f);
             if (key != null)
                 return key;
             Play("wait 0.016");
