@@ -256,8 +256,8 @@ public class Main : MonoBehaviour {
 			// queue.
 			if (!doTouch) {
 				
-				LifeLose ();
 				lstActionItem.RemoveAt (0);
+				LifeLose ();
 			}
 			// LoadZones also clears doTouch, so the next item can be answered.
 			LoadZones ();
@@ -279,10 +279,10 @@ public class Main : MonoBehaviour {
 				doTouch = true;
 				lstActionItem.RemoveAt (0);
 			} else if (!HelpMode) {
-				LifeLose ();
 				lstActionItem [0].WrongAnimation ();
 				doTouch = true;
 				lstActionItem.RemoveAt (0);
+				LifeLose ();
 			}
 		} else//Double key
 		{
@@ -315,9 +315,9 @@ public class Main : MonoBehaviour {
 					key2 = 0;
 					touchCount = 2;
 				} else if (!HelpMode) {
-					LifeLose ();
 					lstActionItem [0].WrongAnimation ();
 					lstActionItem.RemoveAt (0);
+					LifeLose ();
 					doTouch = true;
 					key1 = 0;
 					key2 = 0;

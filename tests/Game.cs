@@ -108,13 +108,15 @@ static class Game
         Play("click Main.ButtonClick " + wrong, "click Main.ButtonClick " + wrong);
     }
 
-    /// <summary>Lets keys pass unanswered until the three lives are gone.</summary>
-    public static void MissAll()
+    /// <summary>Lets keys pass unanswered until the three lives are gone; returns what was printed.</summary>
+    public static string MissAll()
     {
+        string output = "";
         for (int i = 0; i < 3; i++)
         {
             KeyInRegion();
-            Play("wait 1.5");
+            output += Play("wait 1.5");
         }
+        return output;
     }
 }

@@ -58,7 +58,7 @@ public class MainTests
     {
         Game.New("RG", "1");
         Game.StartMain();
-        Game.MissAll();
+        Assert.DoesNotContain("exception", Game.MissAll());
         Assert.True(Game.Shown("imgAddLifeVideo"));
         Game.Play("wait 1.1");
         Assert.Equal("9", Game.Text("txtVideoTimer"));
@@ -74,7 +74,9 @@ public class MainTests
     {
         Game.New("RG", "1");
         Game.StartMain();
-        Game.MissAll();
+        for (int i = 0; i < 3; i++)
+            Assert.DoesNotContain("exception", Game.Play("click Main.ButtonClick " + (Game.KeyInRegion().Key1 == 1 ? 6 : 1), "wait 0.02", "click Main.ButtonClick 2"));
+        Assert.True(Game.Shown("imgAddLifeVideo"));
         Game.Play("click Main.CancelVideo", "wait 0.2");
         string countdown = Game.Text("txtVideoTimer");
         Assert.True(Game.Shown("levelResult"));
