@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         static Dictionary<string, string> values;
 
-        public static string FilePath { get { return Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"); } }
+        static string FilePath { get { return Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"); } }
 
         static Dictionary<string, string> Values
         {

@@ -154,11 +154,7 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         public AudioClip clip;
-        public bool isPlaying;
 
-        public void Play()
-        {
-            isPlaying = true;
-        }
+        public void Play() { }
     }
 }
