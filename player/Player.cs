@@ -120,7 +120,7 @@ public static class Player
         }
         catch (TargetInvocationException e)
         {
-            return "exception in " + name + "." + member + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message;
+            return Engine.Failure(name + "." + member, e);
         }
         catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
         {
