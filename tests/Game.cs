@@ -102,10 +102,21 @@ static class Game
             Play("click Main.ButtonClick " + key.Key2);
     }
 
-    public static void AnswerWrong(ActionItem key)
+    public static string AnswerWrong(ActionItem key)
     {
         int wrong = key.Key1 == 1 || key.Key2 == 1 ? 6 : 1;
-        Play("click Main.ButtonClick " + wrong, "click Main.ButtonClick " + wrong);
+        return Play("click Main.ButtonClick " + wrong, "click Main.ButtonClick " + wrong);
+    }
+
+    /// <summary>Two wrong keys, then keys answered right until one of the type comes, and that one
+    /// wrong: the last life; returns what was printed.</summary>
+    public static string LoseAllWrong(Main.DanceKeyType last)
+    {
+        string output = AnswerWrong(KeyInRegion()) + AnswerWrong(KeyInRegion());
+        ActionItem key = KeyInRegion();
+        for (; key.Type != last; key = KeyInRegion())
+            Answer(key);
+        return output + AnswerWrong(key);
     }
 
     /// <summary>Lets keys pass unanswered until the three lives are gone; returns what was printed.</summary>

@@ -74,8 +74,7 @@ public class MainTests
     {
         Game.New("RG", "1");
         Game.StartMain();
-        for (int i = 0; i < 3; i++)
-            Assert.DoesNotContain("exception", Game.Play("click Main.ButtonClick " + (Game.KeyInRegion().Key1 == 1 ? 6 : 1), "wait 0.02", "click Main.ButtonClick 2"));
+        Assert.DoesNotContain("exception", Game.LoseAllWrong(Main.DanceKeyType.Single));
         Assert.True(Game.Shown("imgAddLifeVideo"));
         Game.Play("click Main.CancelVideo", "wait 0.2");
         string countdown = Game.Text("txtVideoTimer");
@@ -85,7 +84,7 @@ public class MainTests
 
         Game.New("RG", "1");
         Game.StartMain();
-        Game.MissAll();
+        Assert.DoesNotContain("exception", Game.LoseAllWrong(Main.DanceKeyType.Double));
         Game.Play("wait 9");
         Assert.False(Game.Shown("levelResult"));
         Game.Play("wait 1.5");
