@@ -27,7 +27,7 @@ public class ActionItem : MonoBehaviour {
 	{
 		gameObject.SetActive (false);
 	}
-	public void CurrectAnimation()
+	public void CorrectAnimation()
 	{
 		GetComponent<Animator> ().SetInteger ("status", 1);
 	}

@@ -62,7 +62,7 @@ public class Main : MonoBehaviour {
 	private bool hasVideoOffer;
 	private int showVideoOfferCount=0;
 	private DanceKeyType danceKeyType;
-	private GenerateDanceTpye generateDanceType;
+	private GenerateDanceType generateDanceType;
 	private bool gameOver;
 	private bool doTouch ;
 	private int life = 3;
@@ -77,7 +77,7 @@ public class Main : MonoBehaviour {
 	private int like;
 	private int highLike;
 	private int coin;
-	private int currectClick;
+	private int correctClick;
 	private int coinClick;
 	private int itemCounter;
 	private GameObject dancer1;
@@ -93,7 +93,7 @@ public class Main : MonoBehaviour {
 	{
 		Single , Double
 	}
-	public enum GenerateDanceTpye
+	public enum GenerateDanceType
 	{
 		Single,Double,Random
 	}
@@ -124,7 +124,7 @@ public class Main : MonoBehaviour {
 	{
 		if (HelpMode) {
 			helpZone1.gameObject.SetActive (true);
-			generateDanceType = GenerateDanceTpye.Single;
+			generateDanceType = GenerateDanceType.Single;
 			GenerateDanceItem (generateDanceType);
 		}
 	}
@@ -229,11 +229,11 @@ public class Main : MonoBehaviour {
 		if (gameOver)
 			return;
 		actionItemTimer += Time.deltaTime;
-		// In the tutorial, items come only from HelpZoneCheker, when the previous item leaves.
+		// In the tutorial, items come only from HelpZoneChecker, when the previous item leaves.
 		if (actionItemTimer >= generateDuration && !HelpMode) {
-			generateDanceType = GenerateDanceTpye.Random;
+			generateDanceType = GenerateDanceType.Random;
 			if (kidMode)
-				generateDanceType = GenerateDanceTpye.Single;
+				generateDanceType = GenerateDanceType.Single;
 			GenerateDanceItem (generateDanceType);
 			actionItemTimer = 0f;
 		}
@@ -244,7 +244,7 @@ public class Main : MonoBehaviour {
 		}
 		if (region.ExitItem) {
 			if (HelpMode)
-				HelpZoneCheker ();
+				HelpZoneChecker ();
 			key1 = 0;
 			key2 = 0;
 			// With touchCount at 2, the next press makes it 3, which clears the keys and stores
@@ -264,7 +264,7 @@ public class Main : MonoBehaviour {
 		}
 	}
 	#region "-Touch-"
-	private void GetToucedhButton(int id)
+	private void GetTouchedButton(int id)
 	{
 		// Only one answer per item: further presses are ignored once doTouch is set.
 		if (!region.EnterItem || doTouch || disableClick)
@@ -358,19 +358,19 @@ public class Main : MonoBehaviour {
 		Profile.Instance.SetRunGameNumber ();
 		imgHelp [7].gameObject.SetActive (false);
 	}
-	private void HelpZoneCheker()
+	private void HelpZoneChecker()
 	{
 		// Steps 1-2 and 5-6 use single keys, 3-4 and 7-8 double keys, matching the fixed keys in
 		// GenerateDanceItem.
 		if (helpStep > 2 && helpStep <= 4)
-			generateDanceType = GenerateDanceTpye.Double;
+			generateDanceType = GenerateDanceType.Double;
 		if (helpStep > 4 && helpStep <= 6) {
-			generateDanceType = GenerateDanceTpye.Single;
+			generateDanceType = GenerateDanceType.Single;
 			helpZone1.gameObject.SetActive (false);
 			helpZone2.gameObject.SetActive (true);
 		}
 		if (helpStep > 6 && helpStep <= 8) {
-			generateDanceType = GenerateDanceTpye.Double;
+			generateDanceType = GenerateDanceType.Double;
 			helpZone1.gameObject.SetActive (false);
 			helpZone2.gameObject.SetActive (false);
 			helpZone3.gameObject.SetActive (true);
@@ -381,7 +381,7 @@ public class Main : MonoBehaviour {
 	public void ButtonClick(int index)
 	{
 		if(region.EnterItem)
-		GetToucedhButton (index);
+		GetTouchedButton (index);
 	}
 	private void LifeLose()
 	{
@@ -394,7 +394,7 @@ public class Main : MonoBehaviour {
 		arrLifeAnimation [life].SetInteger ("status", 1);
 		// Any miss breaks both streaks.
 		coinClick = 0;
-		currectClick = 0;
+		correctClick = 0;
 		if (life == 0) {
 			GiftTimer.Instance.SetLoseTime ();
 			int timer = GiftTimer.Instance.GetLoseTime ();
@@ -487,11 +487,11 @@ public class Main : MonoBehaviour {
 	{
 		
 		like++;
-		currectClick++;
+		correctClick++;
 		txtMove.text = like.ToString ();
 		// Every fifth hit in a row shows a bonus.
-		if (currectClick >= 5) {
-			currectClick = 0;
+		if (correctClick >= 5) {
+			correctClick = 0;
 			bonus.ShowBonus ();
 		}
 		// highLike is not updated, so each point above the stored best adds one, keeping the
@@ -512,7 +512,7 @@ public class Main : MonoBehaviour {
 			lstActionItem [0].AddCoinAnimation ();
 
 		} else {
-			lstActionItem [0].CurrectAnimation ();
+			lstActionItem [0].CorrectAnimation ();
 			coinClick = 0;
 		}
 		
@@ -540,19 +540,19 @@ public class Main : MonoBehaviour {
 		else
 			return false;
 	}
-	private void GenerateDanceItem(GenerateDanceTpye type)
+	private void GenerateDanceItem(GenerateDanceType type)
 	{
-		ActionItem item = (ActionItem)Instantiate (actionItem);
+		ActionItem item = Instantiate (actionItem);
 		System.Random iSelect = new System.Random();
 		int rSet = 0;
 		switch (type) {
-		case GenerateDanceTpye.Single:
+		case GenerateDanceType.Single:
 			rSet = 5;
 			break;
-		case GenerateDanceTpye.Double:
+		case GenerateDanceType.Double:
 			rSet = 11;
 			break;
-		case GenerateDanceTpye.Random:
+		case GenerateDanceType.Random:
 			iSelect = new System.Random ();
 			// Next(1, 20) gives 1 to 19: values 1 to 9 make a single key, 10 to 19 a double key.
 			rSet = iSelect.Next (1, 20);
@@ -698,12 +698,12 @@ public class Main : MonoBehaviour {
 		if (itemCounter >= 1 && itemCounter <= 2) {
 			speed = 0.06f;
 			generateDuration = 3.2f;
-			generateDanceType = GenerateDanceTpye.Single;
+			generateDanceType = GenerateDanceType.Single;
 		}
 		if (itemCounter > 2 && itemCounter <= 3) {
 			speed = 0.07f;
 			generateDuration = 3.2f;
-			generateDanceType = GenerateDanceTpye.Random;
+			generateDanceType = GenerateDanceType.Random;
 		}
 		if (itemCounter > 3 && itemCounter <= 4) {
 			speed = 0.08f;
@@ -765,7 +765,7 @@ public class Main : MonoBehaviour {
 			btnDance [i].sprite = Resources.Load<Sprite>("DanceKey/p" + DANCEPACK + "-"+(i+1));
 		}
 	}
-	private void GamePlayDesignOrginal()
+	private void GamePlayDesignOriginal()
 	{
 		if (kidMode) {
 			speed = 0.07f;
@@ -775,12 +775,12 @@ public class Main : MonoBehaviour {
 		if (itemCounter >= 1 && itemCounter <= 10) {
 			speed = 0.06f;
 			generateDuration = 3.2f;
-			generateDanceType = GenerateDanceTpye.Single;
+			generateDanceType = GenerateDanceType.Single;
 		}
 		if (itemCounter > 10 && itemCounter <= 20) {
 			speed = 0.07f;
 			generateDuration = 3.2f;
-			generateDanceType = GenerateDanceTpye.Random;
+			generateDanceType = GenerateDanceType.Random;
 		}
 		if (itemCounter > 20 && itemCounter <= 30) {
 			speed = 0.08f;
