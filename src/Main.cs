@@ -647,7 +647,7 @@ public class Main : MonoBehaviour {
 	}
 	public void ShowVideo()
 	{
-		TaplighHelper.Instance.LoadAd ("YOUR_AD_ZONE_ID",DoneGameoverAd,FaildGameoverAd);
+		TaplighHelper.Instance.LoadAd ("YOUR_AD_ZONE_ID",DoneGameoverAd,FailedGameoverAd);
 	}
 	private void DoneGameoverAd()
 	{
@@ -657,7 +657,7 @@ public class Main : MonoBehaviour {
 		life++;
 		arrLifeAnimation [0].SetInteger ("status", 2);
 	}
-	private void FaildGameoverAd()
+	private void FailedGameoverAd()
 	{
 		imgAddLifeVideo.gameObject.SetActive (false);
 		hasVideoOffer = false;

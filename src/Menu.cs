@@ -137,7 +137,7 @@ public class Menu : MonoBehaviour
     {
         if (!GiftTimer.Instance.MenuGiftLimited)
         {
-            TaplighHelper.Instance.LoadAd("YOUR_MENU_AD_ZONE_ID", DoneMenuAd, FaildMenuAd);
+            TaplighHelper.Instance.LoadAd("YOUR_MENU_AD_ZONE_ID", DoneMenuAd, FailedMenuAd);
         }   
     }
 
@@ -148,7 +148,7 @@ public class Menu : MonoBehaviour
         coinPanel.StartCounterAnimation(100);
     }
 
-    void FaildMenuAd()
+    void FailedMenuAd()
     {
        
     }
@@ -179,7 +179,7 @@ public class Menu : MonoBehaviour
             return;
         }
 
-        TaplighHelper.Instance.LoadAd("YOUR_GIFT_AD_ZONE_ID", DoneGiftAd, FaildGiftAd);
+        TaplighHelper.Instance.LoadAd("YOUR_GIFT_AD_ZONE_ID", DoneGiftAd, FailedGiftAd);
     }
 
     void DoneGiftAd()
@@ -192,7 +192,7 @@ public class Menu : MonoBehaviour
         imgFreeCoinVideo.sprite = Resources.Load<Sprite>("GiftPanel/btnRewardVideoTrue");
     }
 
-    void FaildGiftAd()
+    void FailedGiftAd()
     {
         videoGift = false;
     }

@@ -180,14 +180,14 @@ public class SelectCharacter : MonoBehaviour
             {
                 if (character9VideoCounter > 0)
                 {
-                    TaplighHelper.Instance.LoadAd("YOUR_CHARACTER9_AD_ZONE_ID", DoneVideoCharacter9, FaildVideo);
+                    TaplighHelper.Instance.LoadAd("YOUR_CHARACTER9_AD_ZONE_ID", DoneVideoCharacter9, FailedVideo);
                 }
                 return;
             }
 
             if (player == CharacterName.Character10)
             {
-                TaplighHelper.Instance.LoadAd("YOUR_CHARACTER10_AD_ZONE_ID", DoneVideoCharacter10, FaildVideo);
+                TaplighHelper.Instance.LoadAd("YOUR_CHARACTER10_AD_ZONE_ID", DoneVideoCharacter10, FailedVideo);
                 return;
             }
 
@@ -195,9 +195,9 @@ public class SelectCharacter : MonoBehaviour
 
             if (player == CharacterName.Character5)
             {
-                InAppPurchases.Instance.Buy(0, (int index, bool successfull, string token) =>
+                InAppPurchases.Instance.Buy(0, (int index, bool successful, string token) =>
                 {
-                    if (successfull)
+                    if (successful)
                     {
 
                         Profile.Instance.SetCharacterEnable(CharacterName.Character5);
@@ -257,7 +257,7 @@ public class SelectCharacter : MonoBehaviour
     }
 
 
-    void FaildVideo()
+    void FailedVideo()
     {
         
     }

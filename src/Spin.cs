@@ -108,7 +108,7 @@ public class Spin : MonoBehaviour
 
     public void ShowVideo()
     {
-        TaplighHelper.Instance.LoadAd("YOUR_SPIN_AD_ZONE_ID", DoneSpinAd, FaildSpinAd);
+        TaplighHelper.Instance.LoadAd("YOUR_SPIN_AD_ZONE_ID", DoneSpinAd, FailedSpinAd);
     }
 
     void DoneSpinAd()
@@ -120,7 +120,7 @@ public class Spin : MonoBehaviour
         SceneManager.LoadScene("Spin");
     }
 
-    void FaildSpinAd()
+    void FailedSpinAd()
     {
         SceneManager.LoadScene("Menu");
     }
