@@ -235,20 +235,15 @@ public class GiftTimer : MonoBehaviour
     /// </summary>
     public void SetLoseTime()
     {
-        string loseTime = "0";
-
         if (PlayerPrefs.HasKey("RG1") == false)
         {
             PlayerPrefs.SetString("RG1", Hashing.Encrypt("0", true));
-            loseTime = "1";
         }
         else
         {
-            loseTime = Hashing.Decrypt(PlayerPrefs.GetString("RG1"), true);
-            int newTime = int.Parse(loseTime);
+            int newTime = int.Parse(Hashing.Decrypt(PlayerPrefs.GetString("RG1"), true));
             newTime++;
             PlayerPrefs.SetString("RG1", Hashing.Encrypt(newTime.ToString(), true)); 
-            loseTime = newTime.ToString();
         }
     }
     /// <summary>

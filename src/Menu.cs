@@ -50,8 +50,8 @@ public class Menu : MonoBehaviour
 
         if (GiftTimer.Instance.MenuGiftLimited)
         {
-            TimeSpan spin = GiftTimer.Instance.MenuGiftTimer;
-            txtGiftTimer.text = string.Format("{0:00}:{1:00}:{2:00}", spin.Hours, spin.Minutes,spin.Seconds);
+            TimeSpan timeLeft = GiftTimer.Instance.MenuGiftTimer;
+            txtGiftTimer.text = string.Format("{0:00}:{1:00}:{2:00}", timeLeft.Hours, timeLeft.Minutes,timeLeft.Seconds);
         }
         else
         {
