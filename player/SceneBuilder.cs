@@ -83,10 +83,10 @@ public static class SceneBuilder
     {
         FieldInfo f = owner.GetType().GetField(field);
         object value = f == null ? null : f.GetValue(owner);
-        if (value is Component)
-            yield return (Component)value;
-        if (value is Component[])
-            foreach (Component c in (Component[])value)
+        if (value is Component component)
+            yield return component;
+        if (value is Component[] components)
+            foreach (Component c in components)
                 yield return c;
     }
 
