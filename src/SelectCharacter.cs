@@ -195,9 +195,9 @@ public class SelectCharacter : MonoBehaviour
 
             if (player == CharacterName.Character5)
             {
-                InAppPurchases.Instance.Buy(0, (int index, bool successful, string token) =>
+                InAppPurchases.Instance.Buy(0, (int index, bool successfull, string token) =>
                 {
-                    if (successful)
+                    if (successfull)
                     {
 
                         Profile.Instance.SetCharacterEnable(CharacterName.Character5);
